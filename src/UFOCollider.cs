@@ -1,0 +1,21 @@
+using UnityEngine;
+    
+public class UFOCollider : MonoBehaviour
+{
+	private SphereCollider sphereCollider;
+	private Transform overTransform;
+	
+	/// <summary>
+	/// The sphere collider is removed at start, so it never collides at runtime.
+	/// </summary>
+	void Start ()
+	{
+		sphereCollider = gameObject.GetComponent<SphereCollider>();
+		overTransform = GameObject.Find("OVRCameraController").transform;
+		Destroy(sphereCollider);
+	}
+
+	void Update ()
+	{
+	}
+}
