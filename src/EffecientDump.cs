@@ -198,7 +198,7 @@ public class EffecientDump : MonoBehaviour {
 				currentOnElement ++;	
 				}
 			}
-			if(currentOnElement > SectionThings[SectionNumber].Count){
+			if(currentOnElement >= SectionThings[SectionNumber].Count){
 				currentOnElement =0;
 				turrningOn = false;
 			}
@@ -221,7 +221,7 @@ public class EffecientDump : MonoBehaviour {
 				currentOffElement += 1;	
 			}
 		}
-			if(currentOffElement > SectionThings[SectionNumber].Count){
+			if(currentOffElement >= SectionThings[SectionNumber].Count){
 				currentOffElement =0;
 				turrningOff = false;
 			}
