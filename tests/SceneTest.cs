@@ -21,6 +21,22 @@ public abstract class SceneTest
 		return g;
 	}
 
+	protected static GameObject Child(GameObject parent, string name)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.parent = parent.transform;
+		return g;
+	}
+
+	// A body on one of the project's layers.
+	protected static GameObject OnLayer(string name, string layer)
+	{
+		GameObject g = Body(name);
+		g.layer = LayerMask.NameToLayer(layer);
+		g.AddComponent<Rigidbody>().useGravity = false;
+		return g;
+	}
+
 	protected static AudioSource Source(GameObject g, float length)
 	{
 		AudioSource source = g.AddComponent<AudioSource>();
