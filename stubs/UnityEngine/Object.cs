@@ -57,8 +57,9 @@ namespace UnityEngine
 			for (Type t = o.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					Object v = f.GetValue(o) as Object;
-					Object[] a = f.GetValue(o) as Object[];
+					object value = f.GetValue(o);
+					Object v = value as Object;
+					Object[] a = value as Object[];
 					if (v != null && map.ContainsKey(v))
 						f.SetValue(o, map[v]);
 					if (a != null)
