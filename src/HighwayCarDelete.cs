@@ -16,9 +16,9 @@ public class HighwayCarDelete : MonoBehaviour {
 
 		NavMeshAgent navMeshAgent = collider.gameObject.GetComponent<NavMeshAgent>();
 
-		// Assumes whatever enters carries a NavMeshAgent. It is stopped before the object is
-		// destroyed.
-		navMeshAgent.Stop();
+		// A car's NavMeshAgent is stopped before the object is destroyed; whatever else enters is
+		// destroyed too.
+		if(navMeshAgent != null){ navMeshAgent.Stop();}
 		Destroy (collider.gameObject);
 	}
 }

@@ -28,7 +28,7 @@ public class PushCar : MonoBehaviour
 		if(navMeshAgent != null &&otherObject.gameObject.layer != LayerMask.NameToLayer("Ground") && hit ==false){
 			navMeshAgent.Stop(true);
 			Destroy(navMeshAgent);
-			Vector3 vel = otherObject.rigidbody.velocity;
+			Vector3 vel = otherObject.rigidbody != null ? otherObject.rigidbody.velocity : Vector3.zero;
 	    	rig.AddForce(vel*2000);
 		    rig.AddForce(new Vector3(Random.Range(1500,2000), Random.Range(1500,2000), Random.Range(1500,2000)));
 			if(hit == false){ StartTimer();}

@@ -50,16 +50,19 @@ public class FleetTests : SceneTest
 		Host.Run(0.2f);
 		Assert.False(car);
 		GameObject exited = GameObject.Find("Car(Clone)");
-		Host.Enter(Body("Exit").AddComponent<HighwayCarDelete>().gameObject, exited);
+		GameObject exit = Body("Exit").AddComponent<HighwayCarDelete>().gameObject;
+		GameObject debris = Body("Debris");
+		Host.Enter(exit, exited);
+		Host.Enter(exit, debris);
 		Host.Frame();
 		GameObject dropped = GameObject.Find("Car(Clone)");
 		Host.Enter(Body("Pit").AddComponent<EnterToDestroy>().gameObject, dropped);
 		Host.Frame();
-		Assert.False(exited || dropped);
+		Assert.False(exited || dropped || debris);
 	}
 
 	[Fact]
-	public void CarsShrugOffTheGround()
+	public void CarsShrugOffTheGroundButNotAWall()
 	{
 		GameObject car = Body("Car");
 		car.AddComponent<Rigidbody>().useGravity = false;
@@ -69,6 +72,9 @@ public class FleetTests : SceneTest
 		Host.Collide(car, OnLayer("Road", "Ground"), Vector3.zero);
 		Host.Run(6);
 		Assert.True(car && agent);
+		Host.Collide(car, Body("Wall"), Vector3.zero);
+		Host.Run(5.1f);
+		Assert.False(car);
 	}
 
 	[Fact]
