@@ -29,9 +29,7 @@ public class UFOGenerator : MonoBehaviour
 		timer += Time.deltaTime;
 		 	
 		if (timer >= NextGeneration) { 
-			// The interval grows by one frame's delta per spawn, and the new value is subtracted.
-			// E.g. 10 and 0.02 give 10.02, and timer goes from 10 to -0.02.
-			NextGeneration = Time.deltaTime + NextGeneration;
+			// Subtracting keeps the time past NextGeneration, so UFOs come NextGeneration apart.
 			timer -= NextGeneration;
 			createUFO();
         
