@@ -17,9 +17,9 @@ public class Breakable : MonoBehaviour
         }
         // Needs a SoundContainer object with SoundCrashs in the scene; each object picks one crash
         // sound at random.
-        GameObject[] t = GameObject.Find("SoundContainer").GetComponent<SoundCrashs>().crashSound;
-        int r = Random.Range(0, t.Length);
-        breakSound = t[r];
+        GameObject[] crashSounds = GameObject.Find("SoundContainer").GetComponent<SoundCrashs>().crashSound;
+        int randSound = Random.Range(0, crashSounds.Length);
+        breakSound = crashSounds[randSound];
     }
 
 

@@ -20,7 +20,7 @@ public class Idle_Breakable : MonoBehaviour {
 	
 	}
 
-	void OnCollisionEnter(Collision collider){
+	void OnCollisionEnter(Collision collision){
 
 		// Non-buildings fall on any hit and freeze their animation. Buildings ignore contact with
 		// the Building or Ground layers.
@@ -30,7 +30,7 @@ public class Idle_Breakable : MonoBehaviour {
 			}
 			rigidbody.useGravity=true;
 		}else{
-			string collidingLayer = LayerMask.LayerToName(collider.gameObject.layer);
+			string collidingLayer = LayerMask.LayerToName(collision.gameObject.layer);
 			if(collidingLayer=="Building"||collidingLayer=="Ground"){
 				return;
 			}

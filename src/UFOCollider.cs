@@ -3,7 +3,7 @@ using UnityEngine;
 public class UFOCollider : MonoBehaviour
 {
 	private SphereCollider sphereCollider;
-	private Transform overTransform;
+	private Transform player;
 	
 	/// <summary>
 	/// The sphere collider is removed at start, so it never collides at runtime.
@@ -11,7 +11,7 @@ public class UFOCollider : MonoBehaviour
 	void Start ()
 	{
 		sphereCollider = gameObject.GetComponent<SphereCollider>();
-		overTransform = GameObject.Find("OVRCameraController").transform;
+		player = GameObject.Find("OVRCameraController").transform;
 		Destroy(sphereCollider);
 	}
 
